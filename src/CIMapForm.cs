@@ -35,6 +35,17 @@ namespace CIMap2
             setMenu(false);
         }
 
+        /// <summary>
+        /// Mono's Invalidate(true) reaches only the form's direct children, so the owner-drawn
+        /// canvas and tab strip are invalidated here as well.
+        /// </summary>
+        public override void Refresh()
+        {
+            editPBX.Invalidate();
+            tabPBX.Invalidate();
+            base.Refresh();
+        }
+
         // load and closed
         private void CIMapForm_Load(object sender, EventArgs e)
         {

@@ -518,14 +518,14 @@ namespace CIMap2
 			string w = "{";
 			// Colours left Empty are skipped; if all three are Empty null is returned, not "{}".
 			// Each written entry ends with a comma, e.g. "{Line=-16777216,}".
-			if (colors [(int)ColorType.ForeColor] != Color.Empty) {
-				w += "Line=" + colors [(int)ColorType.ForeColor].ToArgb () + ",";
+			if (colors [(int)ElemColor.Line] != Color.Empty) {
+				w += "Line=" + colors [(int)ElemColor.Line].ToArgb () + ",";
 			}
-			if (colors [(int)ColorType.FillColor] != Color.Empty) {
-				w += "Fill=" + colors [(int)ColorType.FillColor].ToArgb () + ",";
+			if (colors [(int)ElemColor.Fill] != Color.Empty) {
+				w += "Fill=" + colors [(int)ElemColor.Fill].ToArgb () + ",";
 			}
-			if (colors [(int)ColorType.TextColor] != Color.Empty) {
-				w += "Text=" + colors [(int)ColorType.TextColor].ToArgb () + ",";
+			if (colors [(int)ElemColor.Text] != Color.Empty) {
+				w += "Text=" + colors [(int)ElemColor.Text].ToArgb () + ",";
 			}
 			if (w == "{") {
 				return null;
@@ -553,9 +553,9 @@ namespace CIMap2
 		static void colorsFromStringV0 (string str, Color[] colors)
 		{
 			// parse returns null for an absent key.
-			colors [(int)ColorType.ForeColor] = ColorTranslator.FromHtml (parse (str, "Line=", ","));
-			colors [(int)ColorType.FillColor] = ColorTranslator.FromHtml (parse (str, "Fill=", ","));
-			colors [(int)ColorType.TextColor] = ColorTranslator.FromHtml (parse (str, "Text=", "}"));
+			colors [(int)ElemColor.Line] = ColorTranslator.FromHtml (parse (str, "Line=", ","));
+			colors [(int)ElemColor.Fill] = ColorTranslator.FromHtml (parse (str, "Fill=", ","));
+			colors [(int)ElemColor.Text] = ColorTranslator.FromHtml (parse (str, "Text=", "}"));
 		}
 		
 		/// <summary>
@@ -567,22 +567,22 @@ namespace CIMap2
 			
 			w = parse (str, "Line=", ",");
 			if (w == null) {
-				colors [(int)ColorType.ForeColor] = Color.Empty;
+				colors [(int)ElemColor.Line] = Color.Empty;
 			} else {
-				colors [(int)ColorType.ForeColor] = Color.FromArgb (int.Parse (w));
+				colors [(int)ElemColor.Line] = Color.FromArgb (int.Parse (w));
 			}
 			w = parse (str, "Fill=", ",");
 			if (w == null) {
-				colors [(int)ColorType.FillColor] = Color.Empty;
+				colors [(int)ElemColor.Fill] = Color.Empty;
 			} else {
-				colors [(int)ColorType.FillColor] = Color.FromArgb (int.Parse (w));
+				colors [(int)ElemColor.Fill] = Color.FromArgb (int.Parse (w));
 			}
 			// Text is ended by "," because colors2String puts a trailing comma after every entry.
 			w = parse (str, "Text=", ",");
 			if (w == null) {
-				colors [(int)ColorType.TextColor] = Color.Empty;
+				colors [(int)ElemColor.Text] = Color.Empty;
 			} else {
-				colors [(int)ColorType.TextColor] = Color.FromArgb (int.Parse (w));
+				colors [(int)ElemColor.Text] = Color.FromArgb (int.Parse (w));
 			}
 		}
 

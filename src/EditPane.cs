@@ -443,7 +443,7 @@ namespace CIMap2
 
         /// <summary>
         /// Only selected elements of the same class as the target type change. ElemType values
-        /// below LINE are box kinds, and the rest are line kinds. An entity whose type no longer
+        /// below Action are box kinds, and the rest are line kinds. An entity whose type no longer
         /// matches the new element type is released even when the class differs and the type is
         /// left unchanged.
         /// </summary>
@@ -453,7 +453,7 @@ namespace CIMap2
 
             Type convertType;
 
-            if (_elemType < ElemType.LINE)
+            if (_elemType < ElemType.Action)
             {
                 convertType = typeof(BoxElem);
             }

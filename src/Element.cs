@@ -191,7 +191,7 @@ namespace CIMap2
 
         public void setColor( ElemColor _type, Color _color, Font _font )
         {
-            if (_type == ElemColor.Edge || _type == ElemColor.Text)
+            if (_type == ElemColor.Line || _type == ElemColor.Text)
             {
                 // A colour equal to the current default is stored as Empty, so it follows later
                 // default changes.
@@ -260,7 +260,7 @@ namespace CIMap2
 
         public void initColors()
         {
-            curColors[(int)ElemColor.Edge] = Color.Empty;
+            curColors[(int)ElemColor.Line] = Color.Empty;
             curColors[(int)ElemColor.Fill] = Color.Empty;
             curColors[(int)ElemColor.Text] = Color.Empty;
             curFont = null;
@@ -289,13 +289,13 @@ namespace CIMap2
             }
             else
             {
-                if (curColors[(int)ElemColor.Edge] == Color.Empty)        // デフォルト色指定
+                if (curColors[(int)ElemColor.Line] == Color.Empty)        // デフォルト色指定
                 {
                     p = new Pen(comm.currentDefault.DefaultForeColor);
                 }
                 else
                 {
-                    p = new Pen(curColors[(int)ElemColor.Edge]);
+                    p = new Pen(curColors[(int)ElemColor.Line]);
                 }
             }
             switch (this.penStyle)

@@ -25,6 +25,16 @@ namespace CIMap2
         }
 
         /// <summary>
+        /// Mono's Invalidate(true) reaches only the form's direct children, so the image box is
+        /// invalidated here as well.
+        /// </summary>
+        public override void Refresh()
+        {
+            imagePBX.Invalidate();
+            base.Refresh();
+        }
+
+        /// <summary>
         /// Shows the assign dialog for one element. On OK, either reattaches the element to the
         /// selected tree entry or creates a new child entry from the element's text and
         /// description. Whatever the result, the entity root is always taken out of this tree and

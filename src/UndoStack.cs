@@ -24,8 +24,8 @@ namespace CIMap2 {
 
 		/** set the point for undo operation */
 		public void setUndoPoint(Operation _operation) {
-			// Redisplay does not record a step; it discards the whole history.
-			if (_operation == Operation.Redisplay) {  // clear the undo stack
+			// UndoClear does not record a step; it discards the whole history.
+			if (_operation == Operation.UndoClear) {  // clear the undo stack
 				undoOperations.Clear();
 				undoStackOverflowed = false;
 				return;

@@ -1,0 +1,13 @@
+using Xunit;
+namespace CIMap2.Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void Builds()
+        {
+            var form = new CIMapForm();
+            Assert.NotNull(form);
+        }
+    }
+}
