@@ -76,18 +76,17 @@ namespace CIMap2
         }
 
         /// <summary>
-        /// Retry cancels this close and at once calls Close again, which re-enters this handler.
-        /// The cycle repeats until tabPane.FormClosing returns something other than Retry. Abort
-        /// cancels and leaves the form open. Any other result lets the close go on.
+        /// Retry means one tab was closed, so tabPane.FormClosing is asked again until it returns
+        /// something other than Retry. Abort cancels and leaves the form open. Any other result
+        /// lets the close go on.
         /// </summary>
         private void CIMapForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult res = comm.tabPane.FormClosing();
-            if (res == DialogResult.Retry)
+            while (res == DialogResult.Retry)
             {
-                e.Cancel = true;
                 Refresh();
-                Close();
+                res = comm.tabPane.FormClosing();
             }
             if (res == DialogResult.Abort)
             {

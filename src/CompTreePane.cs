@@ -73,7 +73,7 @@ namespace CIMap2
                 {
                     comm.undoStack.setUndoPoint(Operation.DelNode);
                     comm.undoStack.addUndoEntity(entity);
-                    tv.Nodes.Remove(entity);
+                    entity.Remove();
                 }
                 else
                     entity = null;

@@ -835,13 +835,14 @@ namespace CIMap2
                 
                 comm.undoStack.setUndoPoint(Operation.MoveOrder);
 
-                // selElemNo is not updated after the move, so it still holds the old index.
+                // selElemNo follows the element to its new index at the end.
                 Element elem = (Element)listElem[selElemNo];
                 comm.undoStack.addUndoElem(elem);
                 elem.prevElem.index = selElemNo;
 
                 listElem.RemoveAt(selElemNo);
                 listElem.Add(elem);
+                selElemNo = listElem.Count - 1;
             }
         }
 
@@ -863,6 +864,7 @@ namespace CIMap2
 
                 listElem.RemoveAt(selElemNo);
                 listElem.Insert(0, elem);
+                selElemNo = 0;
             }
         }
 

@@ -352,8 +352,8 @@ namespace CIMap2
 
         private void cutNodeBTN_Click(object sender, EventArgs e)
         {
-            // Cutting a root is refused by deleteNode, but the root is still returned and put on
-            // the clip stack.
+            // Cutting a root is refused by deleteNode, which then returns null and leaves the
+            // clip stack empty.
             Entity removedEntity = deleteNode(); 
             comm.clipStack.setClipNode(removedEntity);
         }
@@ -421,8 +421,10 @@ namespace CIMap2
                 {
                     comm.undoStack.setUndoPoint(Operation.DelNode);
                     comm.undoStack.addUndoEntity(entity);
-                    this.tv.Nodes.Remove(entity);
+                    entity.Remove();
                 }
+                else
+                    entity = null;
             }
             return entity;
         }

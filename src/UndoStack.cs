@@ -84,7 +84,7 @@ namespace CIMap2 {
 					foreach (Element elem in undoElems) {
 						listElems.Remove(elem);
 						if (elem.assignedEntity != null) {  // release element from entity
-							elem.assignedEntity.releaseElement(comm.curTabInfo.compRoot.Name, elem.Name);
+							elem.assignedEntity.releaseElement(undoOperation.component.Name, elem.Name);
 						}
 					}
 					comm.editPane.selectElement(true, -1);
@@ -93,7 +93,7 @@ namespace CIMap2 {
 					foreach (Element elem in undoElems) {
 						elem.deleted = false;
 						if (elem.assignedEntity != null) {  // resume attached element
-							elem.assignedEntity.attachElement(comm.curTabInfo.compRoot.Name, elem.Name);
+							elem.assignedEntity.attachElement(undoOperation.component.Name, elem.Name);
 						}
 					}
 					break;
