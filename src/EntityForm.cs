@@ -64,6 +64,9 @@ namespace CIMap2
             // applyProperty runs before the assignment so a description edited in the box is
             // stored on the last selected entry first.
             if (this.ShowDialog() == DialogResult.OK) {
+                // Mono's TreeView loses its selection when the dialog closes; tv_AfterSelect
+                // kept the last selected node in prevSelEntity.
+                tv.SelectedNode = prevSelEntity;
                 applyProperty();
                 if (radioButton1.Checked)
                 {

@@ -77,8 +77,13 @@ namespace CIMap2.Tests
             return (T)Get(Form, name);
         }
 
+        /// <summary>
+        /// Clicks a menu item or button. Elements and entities take their IDs from the clock to a
+        /// tenth of a second, so each user action here waits that long first, as a person would.
+        /// </summary>
         public void Click(string name)
         {
+            System.Threading.Thread.Sleep(110);
             object c = Get(Form, name);
             if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
             else ((Button)c).PerformClick();
@@ -176,12 +181,15 @@ namespace CIMap2.Tests
 
         /// <summary>
         /// Fills the name of the file dialog that opens and presses its Open/Save button, again at
-        /// each tick until the dialog has closed.
+        /// each tick until the dialog has closed. It waits half a second first, as a person would:
+        /// Mono's dialog makes its image thumbnails meanwhile and deadlocks when closed before.
         /// </summary>
         public static void ChooseFile(FileDialog dialog, string path)
         {
+            int seen = 0;
             OnDialog(f => ((Control)Get(dialog, "fileNameComboBox")).FindForm() == f, f =>
             {
+                if (++seen < 10) return;
                 ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;
                 ((Button)Get(dialog, "openSaveButton")).PerformClick();
             }, 0);
