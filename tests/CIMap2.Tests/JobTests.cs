@@ -549,7 +549,12 @@ namespace CIMap2.Tests
                     }
                 };
                 Assert.False(warned());
+                Application.DoEvents();
+                int paints = 0;
+                pbx.Paint += (s, e) => paints++;
                 app.Click("dispUnAssignTMI");
+                Application.DoEvents();
+                Assert.NotEqual(0, paints);    // the canvas is drawn anew
                 Assert.True(app.Comm.dispUnAssigned && app.Ctl<ToolStripMenuItem>("dispUnAssignMI").Checked);
                 Assert.True(warned());
             }
