@@ -334,7 +334,11 @@ namespace CIMap2
                 path += Resources.S_helpfile;
                 if (System.IO.File.Exists(path))
                 {
-                    System.Diagnostics.Process.Start(path);
+                    // Mono cannot open a document by itself; xdg-open does it there.
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        System.Diagnostics.Process.Start("xdg-open", path);
+                    else
+                        System.Diagnostics.Process.Start(path);
                 }
                 else
                 {
