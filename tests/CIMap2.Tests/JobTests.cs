@@ -290,7 +290,7 @@ namespace CIMap2.Tests
         }
 
         [Fact]
-        public void Diagram_AddsTheBoxKinds_DrawsTheLineKinds_RefusesASelfLine_MovesAndResizes()
+        public void Diagram_AddsBoxes_DrawsLines_RefusesASelfLine_MovesResizes_AndDragsLineHandles()
         {
             using (var app = new App())
             {
@@ -331,6 +331,23 @@ namespace CIMap2.Tests
 
                 app.Key(Keys.Control | Keys.A);
                 Assert.Equal(app.Elems.Count, app.Comm.editPane.getSelCount());
+
+                // an end, a bend and the label of a line are dragged by their handles
+                app.Click("newProjMI");
+                a = app.Box(100, 100, "newCompCMI");
+                b = app.Box(500, 300, "newCompCMI");
+                BoxElem c = app.Box(500, 500, "newUserCMI");
+                app.Menu(150, 150, "newLinkCMI");
+                app.Up(550, 350);
+                var link = (LineElem)app.Elems.Last();
+                Point[] pt = (Point[])App.Get(link, "pt");
+                Assert.Equal(new[] { new Point(250, 150), new Point(500, 350), new Point(350, 150), new Point(350, 350) }, pt);
+                app.Drag(350, 250, 350, 250);    // selects the line
+                app.Drag(500, 350, 550, 550);    // its end onto c
+                Assert.Same(c, link.edgeElem[1]);
+                Assert.Equal(new Point(500, 550), pt[1]);
+                app.Drag(350, 150, 390, 170);    // its first bend
+                Assert.Equal(new[] { new Point(250, 170), new Point(500, 550), new Point(390, 170), new Point(390, 550) }, pt);
             }
         }
 
