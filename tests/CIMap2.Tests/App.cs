@@ -153,7 +153,6 @@ namespace CIMap2.Tests
             timers.Add(timer);
             timer.Tick += (s, e) =>
             {
-                if (Environment.GetEnvironmentVariable("TDEBUG") != null) Console.WriteLine("tick: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(x => x.GetType().Name + ":" + x.Text + ":" + x.Visible)));
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f.Visible && match(f))
