@@ -60,7 +60,7 @@ namespace CIMap2.Tests
                 Assert.True(app.Ctl<ToolStripMenuItem>("saveProjMI").Enabled);
             }
         }
-    
+
         /// <summary>
         /// SystemContext holds a Component box assigned to a new component entity "Comp" (its first
         /// sub-component) and a red User box joined by an Interaction line; a second sub-component
@@ -75,7 +75,7 @@ namespace CIMap2.Tests
             app.Comm.editPane.setElemColor(ElemColor.Line, Color.Red, null);
             app.Menu(200, 150, "newActionCMI");
             app.Up(550, 350);
-            app.Down(150, 150);
+            app.Drag(150, 150, 150, 150);    // selects the component box
             App.OnDialog<EntityForm>(f =>
             {
                 ((RadioButton)App.Get(f, "radioButton2")).Checked = true;
@@ -168,7 +168,7 @@ namespace CIMap2.Tests
                                      "[Component]", "1,\"Comp\",\"\"", "2,\"部品A\",\"\"" }, lines);
             }
         }
-    
+
         /// <summary>Prints through the form's PrintPage handler on a bitmap; returns the pages printed.</summary>
         static int Print(App app, PrintRange range, int from = 0, int to = 0)
         {
@@ -443,7 +443,7 @@ namespace CIMap2.Tests
                 Assert.Equal(App.Res("W_LessThan3"), App.Messages.Last());
             }
         }
-    
+
         [Fact]
         public void Entities_AssignNewOrExisting_Release_AndTheEditors()
         {
