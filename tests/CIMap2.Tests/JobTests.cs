@@ -197,19 +197,21 @@ namespace CIMap2.Tests
             using (var app = new App())
             {
                 BuildDiagram(app);
-                App.OnDialog(f => f.GetType().Name != "CIMapForm", f => f.Close());
-                app.Click("printMI");    // collects the pages, then the dialog is cancelled
+                Action collect = () =>
+                {
+                    App.OnDialog(f => f.GetType().Name != "CIMapForm", f => f.Close());
+                    app.Click("printMI");    // collects the pages, then the dialog is cancelled
+                };
+                collect();
                 Assert.Equal(2, Print(app, PrintRange.AllPages));    // SystemContext and SubA
                 Assert.Equal(1, Print(app, PrintRange.SomePages, 2, 2));
 
                 app.Comm.compTreePane.selectNode((Entity)app.Tab.compRoot.Nodes[1]);
-                App.OnDialog(f => f.GetType().Name != "CIMapForm", f => f.Close());
-                app.Click("printMI");
+                collect();
                 Assert.Equal(1, Print(app, PrintRange.Selection));
 
                 app.Comm.compTreePane.selectNode((Entity)app.Tab.compRoot.Nodes[0]);    // no elements
-                App.OnDialog(f => f.GetType().Name != "CIMapForm", f => f.Close());
-                app.Click("printMI");
+                collect();
                 App.Answer(DialogResult.OK);
                 Assert.Equal(1, Print(app, PrintRange.Selection));
                 Assert.Equal(App.Res("W_NoElement"), App.Messages.Last());
