@@ -369,6 +369,7 @@ namespace CIMap2
             // index of editComp, or -1 when it has none, and printPage uses it for the Selection
             // range.
             curCompPage = compRoot.stackPrintPages(printPageStack, editComp);          // イベントの対象は、編集中のコンポーネント図のみにするので、rootから処理する
+            printDocument1.PrintController = new StandardPrintController();
             PrintPreviewDialog previewDialog = new PrintPreviewDialog();
             previewDialog.Document = printDocument1;
             printDocument1.DefaultPageSettings.Landscape = true;
@@ -383,6 +384,7 @@ namespace CIMap2
         {
             printPageStack = new List<Entity>();                    // printPageStackを初期状態にする。
             curCompPage = compRoot.stackPrintPages(printPageStack, editComp);          // イベントの対象は、編集中のコンポーネント図のみにするので、rootから処理する
+            printDocument1.PrintController = new StandardPrintController();
             PrintDialog pdlg = new PrintDialog();
             pdlg.Document = printDocument1;
             pdlg.AllowSomePages = true;
