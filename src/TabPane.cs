@@ -56,9 +56,9 @@ namespace CIMap2
       tabButtonPNL.Location = new Point(size.Width - tabButtonPNL.Size.Width, 0);
 
       // タブの表示調整
-      if (curTabNo > (leftTabNo + displayMax))
+      if (curTabNo >= (leftTabNo + displayMax))
       {
-        leftTabNo = curTabNo - displayMax;
+        leftTabNo = (curTabNo - displayMax) + 1;
         if (leftTabNo < 0)
           leftTabNo = 0;
       }

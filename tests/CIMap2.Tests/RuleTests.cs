@@ -184,6 +184,24 @@ namespace CIMap2.Tests
         }
 
         [Fact]
+        public void Tabs_ShrinkingTheWindow_KeepsTheCurrentTabInView()
+        {
+            using (var app = new App())
+            {
+                for (int i = 0; i < 3; i++)
+                    app.Click("newProjMI");
+                Action<int> clickAt = x => app.Call("tabPBX_MouseClick", app.Form, new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0));
+                clickAt(310);
+                TabInfo third = app.Tab;
+                app.Form.Width = 520;    // two tabs fit
+                Application.DoEvents();
+                Assert.Equal(2, (int)App.Get(app.Comm.tabPane, "displayMax"));
+                clickAt(160);    // the last visible tab
+                Assert.Same(third, app.Tab);
+            }
+        }
+
+        [Fact]
         public void Handles_ActOnTheBoxBroughtToFront()
         {
             using (var app = new App())
