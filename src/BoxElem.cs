@@ -366,12 +366,10 @@ namespace CIMap2 {
 
 		/** modify the rectangle (resize) */
 		public void resize(int ptNo, int movex, int movey) {
-			if (prevElem != null) {
-                if (elemType != ElemType.Image)
-					resizeNormalElem(ptNo, movex, movey);
-				else
-					resizeImageElem(ptNo, movex, movey);  // follow aspect ratio for an image
-			}
+			if (elemType != ElemType.Image)
+				resizeNormalElem(ptNo, movex, movey);
+			else
+				resizeImageElem(ptNo, movex, movey);  // follow aspect ratio for an image
 		}
 
 		private void resizeNormalElem(int ptNo, int movex, int movey) {

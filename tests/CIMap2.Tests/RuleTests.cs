@@ -91,6 +91,25 @@ namespace CIMap2.Tests
         }
 
         [Fact]
+        public void Boxes_ReadFromAFile_ResizeOnTheFirstHandleDrag()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "cimap2-resize.cimap");
+            using (var app = new App())
+            {
+                app.Click("newProjMI");
+                app.Box(100, 100, "newCompCMI");
+                app.Tab.fileFullName = path;
+                app.Tab.saveProject(true);
+                app.Comm.tabPane.openProject(path);
+                var box = (BoxElem)app.Elems[0];
+                app.Drag(250, 200, 310, 240);    // the SE handle of the box, selected on opening
+                Assert.Equal(new Rectangle(100, 100, 210, 140), box.rect);
+                app.Key(Keys.Control | Keys.Z);
+                Assert.Equal(new Rectangle(100, 100, 150, 100), ((BoxElem)app.Elems[0]).rect);
+            }
+        }
+
+        [Fact]
         public void Align_SpacesAndCentresTheSelectedBoxes()
         {
             using (var app = new App())
