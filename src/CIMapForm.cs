@@ -328,9 +328,9 @@ namespace CIMap2
             if (sender == helpMI)
             {
                 string path = Application.ExecutablePath;
-                // Keeps the executable's folder with its trailing backslash, so the help file name
-                // can be appended directly.
-                path = path.Substring(0, path.LastIndexOf("\\") + 1);
+                // Keeps the executable's folder with its trailing directory separator, so the help
+                // file name can be appended directly.
+                path = path.Substring(0, path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 path += Resources.S_helpfile;
                 if (System.IO.File.Exists(path))
                 {

@@ -321,7 +321,7 @@ namespace CIMap2
             {
                 // Proposes the project file name with its extension replaced, for example
                 // "C:\\a\\map.cimap" becomes "map.csv".
-                sl = this.fileFullName.Substring(this.fileFullName.LastIndexOf("\\") + 1);  // ファイルパス名 から ファイル名（仮）を取得する
+                sl = this.fileFullName.Substring(this.fileFullName.LastIndexOf(Path.DirectorySeparatorChar) + 1);  // ファイルパス名 から ファイル名（仮）を取得する
                 int idx = sl.LastIndexOf(".");
                 if (idx >= 0)
                 {
@@ -606,7 +606,7 @@ namespace CIMap2
             String Name = fileFullName = _fileName;             // 保存日時点のファイル名を保存する
             if (Name != null)
             {
-                int ii = Name.LastIndexOf("\\");                  // ファイルパス名 から ファイル名（仮）を取得する
+                int ii = Name.LastIndexOf(Path.DirectorySeparatorChar);                  // ファイルパス名 から ファイル名（仮）を取得する
                 if (ii >= 0)
                     Name = Name.Substring(ii + 1);
                 comm.cimapForm.Text = "CIMap2 - " + fileFullName;        // ウィンドウタイトルを変更する。

@@ -250,6 +250,11 @@ namespace CIMap2.Tests
                 clickAt(140);    // the × mark of the first tab
                 Assert.Equal(7, ((System.Collections.IList)App.Get(pane, "tabs")).Count);
                 Assert.Same(opened[1], clickAt(10));
+
+                app.Tab.fileFullName = TempFile("tabs.cimap");
+                app.Tab.saveProject(true);
+                pane.openProject(app.Tab.fileFullName);
+                Assert.Equal("tabs.cimap", App.Get(app.Tab, "fileName"));    // the name without its folder
             }
         }
 
