@@ -90,6 +90,13 @@ namespace CIMap2.Tests
         }
 
         public TabInfo Tab { get { return Comm.curTabInfo; } }
+
+        /// <summary>Clicks the tab strip at x and returns the tab that is then current.</summary>
+        public TabInfo ClickTab(int x)
+        {
+            Call("tabPBX_MouseClick", Form, new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0));
+            return Tab;
+        }
         public List<Element> Elems { get { return ((EntityProp)Tab.editComp.Tag).listElems; } }
 
         /// <summary>A mouse event on the canvas at a page point, through the pane's scale and offset.</summary>

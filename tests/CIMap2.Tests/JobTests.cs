@@ -231,25 +231,20 @@ namespace CIMap2.Tests
                     opened.Insert(0, app.Tab);    // a new tab goes in at the left
                 }
                 var pane = app.Comm.tabPane;
-                Func<int, TabInfo> clickAt = x =>
-                {
-                    app.Call("tabPBX_MouseClick", app.Form, new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0));
-                    return app.Tab;
-                };
                 int shown = (int)App.Get(pane, "displayMax");
                 Assert.InRange(shown, 2, 7);
-                Assert.Same(opened[1], clickAt(160));
+                Assert.Same(opened[1], app.ClickTab(160));
                 app.Click("rightTabBTN");
-                Assert.Same(opened[1], clickAt(10));
+                Assert.Same(opened[1], app.ClickTab(10));
                 app.Click("lastTabBTN");
-                Assert.Same(opened[8 - shown], clickAt(10));
+                Assert.Same(opened[8 - shown], app.ClickTab(10));
                 app.Click("leftTabBTN");
-                Assert.Same(opened[7 - shown], clickAt(10));
+                Assert.Same(opened[7 - shown], app.ClickTab(10));
                 app.Click("firstTabBTN");
-                Assert.Same(opened[0], clickAt(10));
-                clickAt(140);    // the × mark of the first tab
+                Assert.Same(opened[0], app.ClickTab(10));
+                app.ClickTab(140);    // the × mark of the first tab
                 Assert.Equal(7, ((System.Collections.IList)App.Get(pane, "tabs")).Count);
-                Assert.Same(opened[1], clickAt(10));
+                Assert.Same(opened[1], app.ClickTab(10));
 
                 app.Tab.fileFullName = TempFile("tabs.cimap");
                 app.Tab.saveProject(true);

@@ -209,14 +209,11 @@ namespace CIMap2.Tests
             {
                 for (int i = 0; i < 3; i++)
                     app.Click("newProjMI");
-                Action<int> clickAt = x => app.Call("tabPBX_MouseClick", app.Form, new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0));
-                clickAt(310);
-                TabInfo third = app.Tab;
+                TabInfo third = app.ClickTab(310);
                 app.Form.Width = 520;    // two tabs fit
                 Application.DoEvents();
                 Assert.Equal(2, (int)App.Get(app.Comm.tabPane, "displayMax"));
-                clickAt(160);    // the last visible tab
-                Assert.Same(third, app.Tab);
+                Assert.Same(third, app.ClickTab(160));    // the last visible tab
             }
         }
 
