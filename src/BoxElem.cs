@@ -120,6 +120,9 @@ namespace CIMap2 {
 				points[2] = new Point(rect.Right - 15, rect.Top);
 				g.FillPolygon(markBrush, points);
 			}
+			blackBrush.Dispose();
+			markBrush.Dispose();
+			foregroundBrush.Dispose();
 		}
 
 		/**
@@ -643,6 +646,7 @@ namespace CIMap2 {
 			Pen pen = new Pen(comm.currentDefault.DefaultForeColor);
 			pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 			g.DrawRectangle(pen, rect);
+			pen.Dispose();
 		}
 
 		/// <summary>
@@ -653,8 +657,8 @@ namespace CIMap2 {
 		public void resize(int movex, int movey) {
 			rect.Width = Math.Abs(movex);
 			rect.Height = Math.Abs(movey);
-			if (movex < 0)  rect.X = prevRect.X + movex;
-			if (movey < 0)  rect.Y = prevRect.Y + movey;
+			rect.X = (movex < 0) ? prevRect.X + movex : prevRect.X;
+			rect.Y = (movey < 0) ? prevRect.Y + movey : prevRect.Y;
 		}
 	}
 }

@@ -635,8 +635,8 @@ namespace CIMap2
 			if (style.Contains ("Strikeout")) {
 				fs |= FontStyle.Strikeout;
 			}
-			// Size is parsed with the current culture, as font2String writes it.
-			return new Font (name, float.Parse (size), fs);
+			// Size is parsed with the invariant culture, as font2String writes it.
+			return new Font (name, float.Parse (size, System.Globalization.CultureInfo.InvariantCulture), fs);
 		}
 
 		/// <summary>
@@ -646,7 +646,7 @@ namespace CIMap2
 		{
 			// Style uses FontStyle.ToString, e.g. "Bold, Italic", which string2Font searches by
 			// name.
-			return "{Name=" + font.Name + ",Size=" + font.Size + ",Style={" + font.Style + "}}";
+			return "{Name=" + font.Name + ",Size=" + font.Size.ToString (System.Globalization.CultureInfo.InvariantCulture) + ",Style={" + font.Style + "}}";
 		}
 
 		/// <summary>

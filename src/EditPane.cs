@@ -93,6 +93,7 @@ namespace CIMap2
                 Pen myPen = new Pen(comm.currentDefault.DefaultForeColor);
                 myPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                 g.DrawRectangle(myPen, 0, 0, pageSize.Width, pageSize.Height);
+                myPen.Dispose();
 
                 // An entity with no elements gets a warning text instead. The early return skips
                 // the three element passes.
@@ -103,6 +104,8 @@ namespace CIMap2
                     SolidBrush myBrus = new SolidBrush(comm.currentDefault.WarningColor);
 
                     g.DrawString("No Data", myFont, myBrus, comm.pageSize.Width / 2, comm.pageSize.Height / 2);
+                    myFont.Dispose();
+                    myBrus.Dispose();
 
                     return;
                 }
@@ -468,6 +471,7 @@ namespace CIMap2
                 if (!listElem[i].deleted & listElem[i].selected)
                 {
                     Element element = listElem[i];
+                    comm.undoStack.addUndoElem(element);
 
                     if (element.getEntityType() != comm.elemType2entityType(_elemType))
                     {
@@ -476,7 +480,6 @@ namespace CIMap2
 
                     if (element.GetType() == convertType)
                     {
-                        comm.undoStack.addUndoElem(element);
                         // Leaving Image clears its placeholder text. Entering Image installs "No
                         // Image" and drops the description.
                         if (element.elemType == ElemType.Image)
@@ -1111,8 +1114,9 @@ namespace CIMap2
             }
 
             // A release at the press point, after grid snapping, records no undo step. Clicks and
-            // sub-grid jitter therefore leave the history untouched.
-            if (mouseDown.X == tmp1 & mouseDown.Y == tmp2)
+            // sub-grid jitter therefore leave the history untouched. A rubber band goes on to
+            // RectSelect, which removes it.
+            if (mouseDown.X == tmp1 & mouseDown.Y == tmp2 & editStatus != EditStatus.RectSelect)
             {
                 setEditStatus(EditStatus.Select, -1);
                 return;
@@ -1399,11 +1403,11 @@ namespace CIMap2
                 if (!listElem[i].deleted & listElem[i] is LineElem)
                 {
                     LineElem line = (LineElem)listElem[i];
-                    if (line.getRelation(listElem[selElemNo].Name) != -1)
+                    if (line.getRelation(elem.Name) != -1)
                     {
                         line.moveStart();
                         comm.undoStack.addUndoElem(line);
-                        line.resizedBoxElem(listElem[selElemNo].Name);
+                        line.resizedBoxElem(elem.Name);
                     }
                 }
             }

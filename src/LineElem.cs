@@ -374,9 +374,7 @@ namespace CIMap2
 			{
 				prevPt.CopyTo(pt, 0);
 				labelRect = prevLabelRect;
-				// This copies edgeElem into prevEdgeElem, the opposite direction to the other
-				// three lines.
-				edgeElem.CopyTo(prevEdgeElem, 0);
+				prevEdgeElem.CopyTo(edgeElem, 0);
 				labelPt = prevLabelPt;
 			}
 		}

@@ -108,7 +108,8 @@ namespace CIMap2.Tests
         }
 
         public void Down(int x, int y, MouseButtons b = MouseButtons.Left) { Comm.editPane.mouseDownAction(At(x, y, b)); }
-        public void Up(int x, int y) { Comm.editPane.mouseMoveAction(At(x, y, MouseButtons.Left)); Comm.editPane.mouseUpAction(At(x, y, MouseButtons.Left)); }
+        public void Move(int x, int y) { Comm.editPane.mouseMoveAction(At(x, y, MouseButtons.Left)); }
+        public void Up(int x, int y) { Move(x, y); Comm.editPane.mouseUpAction(At(x, y, MouseButtons.Left)); }
         public void Drag(int x0, int y0, int x1, int y1) { Down(x0, y0); Up(x1, y1); }
 
         /// <summary>Right-clicks the page point and picks the context menu item.</summary>
@@ -131,6 +132,13 @@ namespace CIMap2.Tests
             node.BeginEdit();
             ((TextBox)Get(node.TreeView, "edit_text_box")).Text = label;
             node.EndEdit(false);
+        }
+
+        /// <summary>Holds Shift down or lets it go, as Control.ModifierKeys reads it from Mono's X11 keyboard.</summary>
+        public static void Shift(bool down)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            ((byte[])Get(keyboard, "key_state_table"))[(int)Keys.ShiftKey] = (byte)(down ? 0x80 : 0);
         }
 
         public void Key(Keys key)

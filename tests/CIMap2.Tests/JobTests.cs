@@ -334,6 +334,19 @@ namespace CIMap2.Tests
                 app.Key(Keys.Control | Keys.A);
                 Assert.Equal(app.Elems.Count, app.Comm.editPane.getSelCount());
 
+                // a Shift press on empty canvas draws a rubber band, which goes when released
+                count = app.Elems.Count;
+                App.Shift(true);
+                app.Drag(900, 40, 900, 40);    // released where pressed
+                app.Down(900, 40);
+                app.Move(860, 80);
+                app.Move(960, 80);    // back past the press point
+                Rectangle band = ((SelectElem)app.Elems.Last()).rect;
+                app.Up(960, 80);
+                App.Shift(false);
+                Assert.Equal(new[] { 900, 960 }, new[] { band.Left, band.Right });
+                Assert.Equal(count, app.Elems.Count);
+
                 // an end, a bend and the label of a line are dragged by their handles
                 app.Click("newProjMI");
                 a = app.Box(100, 100, "newCompCMI");

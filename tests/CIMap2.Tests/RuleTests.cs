@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -24,10 +25,13 @@ namespace CIMap2.Tests
                 Assert.Equal(-20, Common.toGrid(-25));
                 Assert.Equal("a\r\nb", Common.restoreCR(Common.replaceCR("a\r\nb")));
 
-                var font = new Font(FontFamily.GenericSansSerif, 12, FontStyle.Bold | FontStyle.Italic);
+                var font = new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Bold | FontStyle.Italic);
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");    // a decimal comma
                 Font read = Common.string2Font(Common.font2String(font));
+                CultureInfo.CurrentCulture = culture;
                 Assert.Equal(font.Name, read.Name);
-                Assert.Equal(12, read.Size);
+                Assert.Equal(10.5f, read.Size);
                 Assert.Equal(FontStyle.Bold | FontStyle.Italic, read.Style);
 
                 var colors = new[] { Color.Red, Color.Empty, Color.FromArgb(128, Color.Blue) };
@@ -116,6 +120,9 @@ namespace CIMap2.Tests
             {
                 app.Click("newProjMI");
                 BoxElem[] boxes = { app.Box(0, 100, "newCompCMI"), app.Box(200, 120, "newCompCMI"), app.Box(600, 150, "newCompCMI") };
+                app.Menu(50, 150, "newActionCMI");
+                app.Up(250, 150);
+                var line = (LineElem)app.Elems.Last();
                 boxes[2].setRect(-1, -1, 100, 60);
                 app.Key(Keys.Control | Keys.A);
                 app.Click("interHorizonBTN");
@@ -124,6 +131,7 @@ namespace CIMap2.Tests
                 Assert.Equal(new[] { 110, 110, 130 }, boxes.Select(b => b.rect.Y));
                 app.Click("minWidthBTN");
                 Assert.All(boxes, b => Assert.Equal(100, b.rect.Width));
+                Assert.Equal(boxes[0].rect.Right, ((Point[])App.Get(line, "pt"))[0].X);    // the line follows
                 app.Click("sameHeightBTN");
                 Assert.All(boxes, b => Assert.Equal(100, b.rect.Height));
             }
