@@ -351,6 +351,7 @@ namespace CIMap2
                 dialog.label1.Text = "CIMap2.exe ver 1.4.2";
                 dialog.StartPosition = FormStartPosition.CenterParent;
                 dialog.ShowDialog();
+                dialog.Dispose();
             }
             Refresh();
         }

@@ -248,7 +248,7 @@ namespace CIMap2
             {
                 c = Color.FromArgb(_value, curColors[(int)ElemColor.Fill]);
             }
-            if (c == comm.currentDefault.DefaultBackColor)
+            if (c.ToArgb() == comm.currentDefault.DefaultBackColor.ToArgb())
             {
                 curColors[(int)ElemColor.Fill] = Color.Empty;
             }

@@ -462,13 +462,13 @@ namespace CIMap2
                     Rectangle rect = new Rectangle();
                     rect.Width = (int)sizef.Width;
                     rect.Height = (int)sizef.Height;
-                    // The picture box Location is added to the offset even though Graphics here is
-                    // the box's own surface.
-                    rect.X = (imagePBX.Width - rect.Width) / 2 + imagePBX.Location.X;
-                    rect.Y = imagePBX.Location.Y + (imagePBX.Height - rect.Height) / 2;
-                    g.DrawString(text, font,
-                                 new SolidBrush(comm.currentDefault.DefaultForeColor),
-                                 rect.X, rect.Y);
+                    // Graphics here is the box's own surface, so the text is centred in box
+                    // coordinates.
+                    rect.X = (imagePBX.Width - rect.Width) / 2;
+                    rect.Y = (imagePBX.Height - rect.Height) / 2;
+                    SolidBrush brush = new SolidBrush(comm.currentDefault.DefaultForeColor);
+                    g.DrawString(text, font, brush, rect.X, rect.Y);
+                    brush.Dispose();
                 }
             }
         }

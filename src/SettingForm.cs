@@ -106,6 +106,7 @@ namespace CIMap2
             {
                 // The frame pen is reused for the line when no line colour is set, so an empty
                 // line colour previews as the foreground colour.
+                p1.Dispose();
                 p1 = new Pen(tempDefault.LineElemColorInit);
             }
             // These widths and dash styles match Element.createPen, so the preview looks like the
@@ -134,6 +135,10 @@ namespace CIMap2
 
             g.DrawLine(p1, p2, p3);
             g.FillEllipse(b3, p2.X-5, p2.Y-5, 10, 10);
+            p1.Dispose();
+            b1.Dispose();
+            b2.Dispose();
+            b3.Dispose();
 
         }
 
@@ -227,7 +232,7 @@ namespace CIMap2
             {
                 if ( tempDefault.FillColorInit == Color.Empty )
                 {
-                    colorDialog1.Color = comm.currentDefault.DefaultBackColor;
+                    colorDialog1.Color = tempDefault.DefaultBackColor;
                 }
                 else
                 {
@@ -239,7 +244,7 @@ namespace CIMap2
                     // If the picked colour with this alpha equals the background colour, it is
                     // stored as Empty so the fill keeps following the background.
                     tempDefault.FillColorInit = Color.FromArgb(valueHSB.Value, colorDialog1.Color);
-                    if (tempDefault.FillColorInit == tempDefault.DefaultBackColor)
+                    if (tempDefault.FillColorInit.ToArgb() == tempDefault.DefaultBackColor.ToArgb())
                     {
                         tempDefault.FillColorInit = Color.Empty;
                     }
@@ -258,7 +263,7 @@ namespace CIMap2
                 tempDefault.FillColorInit = tempDefault.DefaultBackColor;
             }
             tempDefault.FillColorInit = Color.FromArgb(valueHSB.Value, tempDefault.FillColorInit);
-            if (tempDefault.FillColorInit == tempDefault.DefaultBackColor)
+            if (tempDefault.FillColorInit.ToArgb() == tempDefault.DefaultBackColor.ToArgb())
             {
                 tempDefault.FillColorInit = Color.Empty;
             }
@@ -312,10 +317,11 @@ namespace CIMap2
             if (int.TryParse(valueTBX.Text, out ret))
             {
                 // Alpha must be between 0 and 255; on success the scroll bar is synced because
-                // fillColorBTN_Click reads its value.
+                // fillColorBTN_Click reads its value, and the fill takes it as a scroll would.
                 if (ret >= 0 && ret < 256)
                 {
                     valueHSB.Value = ret;
+                    valueHSB_Scroll(valueHSB, null);
                     return true;
                 }
             }

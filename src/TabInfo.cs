@@ -96,6 +96,7 @@ namespace CIMap2
             _g.DrawString(fileName, Control.DefaultFont,
                 textcolor, new RectangleF(x+5, 8, l-l3, h-8), stringFormat);            // タブ上の文字列を描く
             _g.DrawString("×", Control.DefaultFont, textcolor, x+l-l3+2, 8);           // タブ上の「×」を描く
+            stringFormat.Dispose();
         }
 
         /// <summary>
@@ -374,6 +375,7 @@ namespace CIMap2
             previewDialog.Document = printDocument1;
             printDocument1.DefaultPageSettings.Landscape = true;
             previewDialog.ShowDialog();
+            previewDialog.Dispose();
         }
 
         /// <summary>

@@ -174,10 +174,12 @@ namespace CIMap2
     }
 
     /// <summary>
-    /// Scrolls the row just far enough that the chosen tab is visible before activating it.
+    /// Deactivates the current tab, then scrolls the row just far enough that the chosen tab is
+    /// visible before activating it.
     /// </summary>
     private void activate(int _tabNo)
     {
+      tabs[curTabNo].deactivate();
       curTabNo = _tabNo;
       if (curTabNo < leftTabNo)
         leftTabNo = curTabNo;
@@ -197,7 +199,10 @@ namespace CIMap2
         if (curTabNo != _tabNo) activate(_tabNo);
         DialogResult ret = tabs[_tabNo].close();
         if (ret == DialogResult.Abort)
+        {
+          tabs[_tabNo].activate();
           return DialogResult.Abort;
+        }
       }
 
       // 指定タブを削除する

@@ -632,9 +632,11 @@ namespace CIMap2.Tests
                 {
                     ((ComboBox)App.Get(f, "patternCBX")).SelectedIndex = 4;    // white on black
                     ((ComboBox)App.Get(f, "penStyleCBX")).SelectedIndex = (int)ElemPen.Dash;
+                    ((TextBox)App.Get(f, "valueTBX")).Text = "128";    // typed, not scrolled
                     ((Button)App.Get(f, "button1")).PerformClick();
                 });
                 app.Click("setInitValueMI");
+                Assert.Equal(Color.FromArgb(128, Color.Black), app.Comm.currentDefault.FillColorInit);
                 Assert.Equal(Color.Black, app.Comm.currentDefault.DefaultBackColor);
                 Assert.Equal(Color.White, app.Comm.currentDefault.DefaultForeColor);
                 Assert.Equal(Color.White, app.Comm.systemDefault.DefaultBackColor);
