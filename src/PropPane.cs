@@ -226,8 +226,8 @@ namespace CIMap2
                 f.textTBX.Text = elem.assignedEntity.Text;        // エンティティから情報を取得して表示する。
                 f.descTBX.Text = ((EntityProp)elem.assignedEntity.Tag).description;
                 // An entity no longer in a tree has been deleted. The link is dropped here, and
-                // the boxes and the apply button become usable again. The texts already shown stay as the entity's
-                // last values.
+                // the boxes and the apply button become usable again. The texts already shown stay
+                // as the entity's last values.
                 if (elem.assignedEntity.TreeView == null)
                 {                                                       // エンティティがコンポーネント図に存在しない場合は、
                     elem.assignedEntity = null;                   // 単独要素にに戻す。
