@@ -30,7 +30,7 @@ namespace CIMap2 {
 
 		public void setInitColor() {
 			 if (comm.currentDefault.FillColorInit != Color.Empty) {
-				curColors[1] = comm.currentDefault.FillColorInit;
+				curColors[(int)ElemColor.Fill] = comm.currentDefault.FillColorInit;
 			 }
 		}
 
@@ -70,10 +70,10 @@ namespace CIMap2 {
 			}
 
 			SolidBrush blackBrush = new SolidBrush(comm.currentDefault.DefaultForeColor);
-			SolidBrush markBrush = (curColors[0] == Color.Empty) ? blackBrush :
-					new SolidBrush(curColors[0]);
-			SolidBrush foregroundBrush = (curColors[2] == Color.Empty) ? blackBrush :
-					new SolidBrush(curColors[2]);
+			SolidBrush markBrush = (curColors[(int)ElemColor.Line] == Color.Empty) ? blackBrush :
+					new SolidBrush(curColors[(int)ElemColor.Line]);
+			SolidBrush foregroundBrush = (curColors[(int)ElemColor.Text] == Color.Empty) ? blackBrush :
+					new SolidBrush(curColors[(int)ElemColor.Text]);
 
 			Font elemFont = (curFont == null) ? comm.currentDefault.DefaultFont : curFont;
 
@@ -103,14 +103,14 @@ namespace CIMap2 {
 			else if (elemType == ElemType.BaseComponent) {
 				// A base component shows its label fixed near the top-left corner rather than
 				// centred.
-				g.DrawString(Text, elemFont, foregroundBrush, rect.Left + 15, rect.Top + 15);
+				g.DrawString(Text, elemFont, foregroundBrush, rect.Left + INIT_LABEL_X, rect.Top + INIT_LABEL_Y);
 			}
 
 			if (_handleDraw && selected) {  // draw the handle for the element
-				g.FillRectangle(blackBrush, rect.Right - 5, rect.Bottom - 5, 10, 10);
-				g.FillRectangle(blackBrush, rect.Right - 5, rect.Top - 5, 10, 10);
-				g.FillRectangle(blackBrush, rect.Left - 5, rect.Bottom - 5, 10, 10);
-				g.FillRectangle(blackBrush, rect.Left - 5, rect.Top - 5, 10, 10);
+				g.FillRectangle(blackBrush, rect.Right - HDLSIZE / 2, rect.Bottom - HDLSIZE / 2, HDLSIZE, HDLSIZE);
+				g.FillRectangle(blackBrush, rect.Right - HDLSIZE / 2, rect.Top - HDLSIZE / 2, HDLSIZE, HDLSIZE);
+				g.FillRectangle(blackBrush, rect.Left - HDLSIZE / 2, rect.Bottom - HDLSIZE / 2, HDLSIZE, HDLSIZE);
+				g.FillRectangle(blackBrush, rect.Left - HDLSIZE / 2, rect.Top - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 			}
 
 			if (DupMark) {  // draw the duplicate mark (triangle)
@@ -147,16 +147,16 @@ namespace CIMap2 {
 			// Each handle is a 10x10 square centred on a corner. The corners are tested before the
 			// inner area, so a click on a handle counts as a resize rather than a move. If handles
 			// overlap on a tiny box, the first match in the order NW, SE, NE, SW wins.
-			Rectangle p = new Rectangle(rect.Left - 5, rect.Top - 5, 10, 10);
+			Rectangle p = new Rectangle(rect.Left - HDLSIZE / 2, rect.Top - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 			if (p.Contains(x, y))  return ElemPoint.BP0;  // NW point
 
-			p.Location = new Point(rect.Right - 5, rect.Bottom - 5);
+			p.Location = new Point(rect.Right - HDLSIZE / 2, rect.Bottom - HDLSIZE / 2);
 			if (p.Contains(x, y))  return ElemPoint.BP1;  // SE point
 
-			p.Location = new Point(rect.Right - 5, rect.Top - 5);
+			p.Location = new Point(rect.Right - HDLSIZE / 2, rect.Top - HDLSIZE / 2);
 			if (p.Contains(x, y))  return ElemPoint.BP2;  // NE point
 
-			p.Location = new Point(rect.Left - 5, rect.Bottom - 5);
+			p.Location = new Point(rect.Left - HDLSIZE / 2, rect.Bottom - HDLSIZE / 2);
 			if (p.Contains(x, y))  return ElemPoint.BP3;  // SW point
 
 			if (rect.Contains(x, y))  return ElemPoint.IN;  // inner point
@@ -571,22 +571,22 @@ namespace CIMap2 {
 			Pen pen = createPen();
 		    SolidBrush backgroundBrush = createFillBrush();
             int Right = Left + Width,  Bottom = Top + Height;
-            // The corner arcs have diameter 32, so the straight edges are inset by 16, their
-            // radius. A box smaller than 32 in either direction gives negative edge lengths.
-            int Size = 32;  // size of corner
+            // The corner arcs have diameter Size, so the straight edges are inset by ROUNDSIZE,
+            // their radius. A box smaller than Size in either direction gives negative edge lengths.
+            int Size = ROUNDSIZE * 2;  // size of corner
 
-			g.FillRectangle(backgroundBrush, Left, Top + 16, Width, Height - Size);
-			g.FillRectangle(backgroundBrush, Left + 16, Top, Width - Size, 16);
-			g.FillRectangle(backgroundBrush, Left + 16, Bottom - 16, Width - Size, 16);
+			g.FillRectangle(backgroundBrush, Left, Top + ROUNDSIZE, Width, Height - Size);
+			g.FillRectangle(backgroundBrush, Left + ROUNDSIZE, Top, Width - Size, ROUNDSIZE);
+			g.FillRectangle(backgroundBrush, Left + ROUNDSIZE, Bottom - ROUNDSIZE, Width - Size, ROUNDSIZE);
 			g.FillPie(backgroundBrush, Left, Top, Size, Size, 180, 90);
 			g.FillPie(backgroundBrush, Right - Size, Top, Size, Size, 270, 90);
 			g.FillPie(backgroundBrush, Left, Bottom - Size, Size, Size, 90, 90);
 			g.FillPie(backgroundBrush, Right - Size, Bottom - Size, Size, Size, 0, 90);
 
-			g.DrawLine(pen, Left + 16, Top, Right - 16, Top);
-			g.DrawLine(pen, Right, Top + 16, Right, Bottom - 16);
-			g.DrawLine(pen, Left, Top + 16, Left, Bottom - 16);
-			g.DrawLine(pen, Left + 16, Bottom, Right - 16, Bottom);
+			g.DrawLine(pen, Left + ROUNDSIZE, Top, Right - ROUNDSIZE, Top);
+			g.DrawLine(pen, Right, Top + ROUNDSIZE, Right, Bottom - ROUNDSIZE);
+			g.DrawLine(pen, Left, Top + ROUNDSIZE, Left, Bottom - ROUNDSIZE);
+			g.DrawLine(pen, Left + ROUNDSIZE, Bottom, Right - ROUNDSIZE, Bottom);
 
 		    g.DrawArc(pen, Left, Top, Size, Size, 180, 90);
             g.DrawArc(pen, Right - Size, Top, Size, Size, 270, 90);

@@ -18,10 +18,10 @@ namespace CIMap2
         {
             InitializeComponent();
 
-            // The direction list is rebuilt from ElemSide values 0 to 4, so a combo index is the
-            // same number as the ElemSide value it shows. Adding a side means widening this loop.
+            // The direction list is rebuilt from ElemSide values 0 to Undefined, so a combo index is
+            // the same number as the ElemSide value it shows.
             directionCBX.Items.Clear();
-            for (int i = 0; i <= 4; i++)
+            for (int i = 0; i <= (int)ElemSide.Undefined; i++)
             {
                 directionCBX.Items.Add(Common.elemSide2string((ElemSide)i));
             }
@@ -97,11 +97,11 @@ namespace CIMap2
 
         private void splitContainer2_SplitterMoved(object sender, SplitterEventArgs e)
         {
-            // Keeps the lower property area at least 96 pixels high. If the splitter is dragged
-            // lower, it is pushed back to height minus 96.
-            if (splitContainer2.Panel2.Height < 96)
+            // Keeps the lower property area at least PROPMINH pixels high. If the splitter is
+            // dragged lower, it is pushed back to height minus PROPMINH.
+            if (splitContainer2.Panel2.Height < Common.PROPMINH)
             {
-                splitContainer2.SplitterDistance = splitContainer2.Height - 96;
+                splitContainer2.SplitterDistance = splitContainer2.Height - Common.PROPMINH;
             }
         }
 
@@ -348,7 +348,7 @@ namespace CIMap2
             else if (sender == aboutMI)
             {
                 AboutForm dialog = new AboutForm();
-                dialog.label1.Text = "CIMap2.exe ver 1.4.2";
+                dialog.label1.Text = Common.APPL_VERSION;
                 dialog.StartPosition = FormStartPosition.CenterParent;
                 dialog.ShowDialog();
                 dialog.Dispose();

@@ -53,7 +53,7 @@ namespace CIMap2
 			//色設定
 			if (comm.currentDefault.LineElemColorInit != Color.Empty)
 			{
-				curColors[0] = comm.currentDefault.LineElemColorInit;
+				curColors[(int)ElemColor.Line] = comm.currentDefault.LineElemColorInit;
 			}
 			//線種設定
 			penStyle = comm.currentDefault.LineElemPenInit;
@@ -64,25 +64,25 @@ namespace CIMap2
 			//色設定
 			SolidBrush defaultColor = new SolidBrush(comm.currentDefault.DefaultForeColor);
 			SolidBrush lineColor;
-			if (curColors[0] == Color.Empty)
+			if (curColors[(int)ElemColor.Line] == Color.Empty)
 			{
 				lineColor = defaultColor;
 			} else {
-				lineColor = new SolidBrush(curColors[0]);
+				lineColor = new SolidBrush(curColors[(int)ElemColor.Line]);
 			}
 			SolidBrush letterColor;
-			if (curColors[1] == Color.Empty)
+			if (curColors[(int)ElemColor.Fill] == Color.Empty)
 			{
 				letterColor = new SolidBrush(comm.currentDefault.DefaultBackColor);
 			} else {
-				letterColor = new SolidBrush(curColors[1]);
+				letterColor = new SolidBrush(curColors[(int)ElemColor.Fill]);
 			}
 			SolidBrush backColor;
-			if (curColors[2] == Color.Empty)
+			if (curColors[(int)ElemColor.Text] == Color.Empty)
 			{
 				backColor = defaultColor;
 			} else {
-				backColor = new SolidBrush(curColors[2]);
+				backColor = new SolidBrush(curColors[(int)ElemColor.Text]);
 			}
 			//フォント設定
 			Font currentFont;
@@ -183,18 +183,18 @@ namespace CIMap2
 					}else{
 						drawColor = warningColor;
 					}
-					g.FillRectangle(drawColor, pt[0].X - 5, pt[0].Y - 5, 10, 10);
+					g.FillRectangle(drawColor, pt[0].X - HDLSIZE / 2, pt[0].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 					if (edgeElem[1] != null)
 					{
 						drawColor = defaultColor;
 					}else{
 						drawColor = warningColor;
 					}
-					g.FillRectangle(drawColor, pt[1].X - 5, pt[1].Y - 5, 10, 10);
+					g.FillRectangle(drawColor, pt[1].X - HDLSIZE / 2, pt[1].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 					if ((elemType != ElemType.StraightArrow) && (elemType != ElemType.StraightLink))
 					{
-						g.FillRectangle(defaultColor, pt[2].X - 5, pt[2].Y - 5, 10, 10);
-						g.FillRectangle(defaultColor, pt[3].X - 5, pt[3].Y - 5, 10, 10);
+						g.FillRectangle(defaultColor, pt[2].X - HDLSIZE / 2, pt[2].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
+						g.FillRectangle(defaultColor, pt[3].X - HDLSIZE / 2, pt[3].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 					}
 					// The selection frame around the label is drawn only when handles are
 					// requested and the line is selected.
@@ -224,7 +224,7 @@ namespace CIMap2
 				Rectangle[] rect = new Rectangle[4];
 				for (int i = 0; i < 4; i++)
 				{
-					rect[i] = new Rectangle(pt[i].X - 5, pt[i].Y - 5, 10, 10);
+					rect[i] = new Rectangle(pt[i].X - HDLSIZE / 2, pt[i].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 				}
 				if (rect[2].Contains(x, y) == true)
 				{
@@ -260,7 +260,7 @@ namespace CIMap2
 				Rectangle[] rect = new Rectangle[2];
 				for (int i = 0; i < 2; i++)
 				{
-					rect[i] = new Rectangle(pt[i].X - 5, pt[i].Y - 5, 10, 10);
+					rect[i] = new Rectangle(pt[i].X - HDLSIZE / 2, pt[i].Y - HDLSIZE / 2, HDLSIZE, HDLSIZE);
 				}
 				if (rect[0].Contains(x, y) == true)
 				{

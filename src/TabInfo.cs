@@ -72,9 +72,6 @@ namespace CIMap2
         {
             // The tab is 150 by 30 pixels. The right 20 pixels are kept for the close mark, so the
             // name is trimmed with an ellipsis within 130 pixels.
-            const Int32 l = 150;
-            const Int32 h = 30;
-            const Int32 l3 = 20;
             Brush color, textcolor;
 
             this.isCurrent = _isCurrent;
@@ -88,14 +85,14 @@ namespace CIMap2
                 color = Brushes.Gray;
                 textcolor = Brushes.LightGray;
             }
-            _g.FillRectangle(color, x, 2, l, h);                      // タブを描く
-            _g.DrawRectangle(Pens.Black, new Rectangle(x, 2, l, h));
+            _g.FillRectangle(color, x, 2, Common.TAB_WIDTH, Common.TAB_HEIGHT);                      // タブを描く
+            _g.DrawRectangle(Pens.Black, new Rectangle(x, 2, Common.TAB_WIDTH, Common.TAB_HEIGHT));
             StringFormat stringFormat = new StringFormat();
             stringFormat.Trimming = StringTrimming.EllipsisCharacter;
 
             _g.DrawString(fileName, Control.DefaultFont,
-                textcolor, new RectangleF(x+5, 8, l-l3, h-8), stringFormat);            // タブ上の文字列を描く
-            _g.DrawString("×", Control.DefaultFont, textcolor, x+l-l3+2, 8);           // タブ上の「×」を描く
+                textcolor, new RectangleF(x+5, 8, Common.TAB_WIDTH-Common.TAB_CL_W, Common.TAB_HEIGHT-8), stringFormat);            // タブ上の文字列を描く
+            _g.DrawString("×", Control.DefaultFont, textcolor, x+Common.TAB_WIDTH-Common.TAB_CL_W+2, 8);           // タブ上の「×」を描く
             stringFormat.Dispose();
         }
 
@@ -105,7 +102,7 @@ namespace CIMap2
         public void releaseAtRemove()
         {
             // Node 3 is the image entity root.
-            Entity elementEntityRoot = (Entity)entityRootTV.Nodes[3];
+            Entity elementEntityRoot = (Entity)entityRootTV.Nodes[(int)EntityType.Image];
             elementEntityRoot.releaseAtRemove();                // 画像エンティティのルートに対し、releaseAtRemoveを行う。
         }
 
@@ -115,7 +112,7 @@ namespace CIMap2
         /// <param name="_entity"></param>
         public void addImageEntity(Entity _entity)
         {
-            entityRootTV.Nodes[3].Nodes.Add(_entity);
+            entityRootTV.Nodes[(int)EntityType.Image].Nodes.Add(_entity);
         }
 
         /// <summary>
@@ -485,7 +482,7 @@ namespace CIMap2
                     xtw.WriteStartElement("CIMap.Project");
 
                     // The format version is written first, after the root element.
-                    xtw.WriteElementString("Version", "1.3");
+                    xtw.WriteElementString("Version", Common.DATA_FORMAT);
                     defaultSetting.saveToXML(xtw);
                     for (Int32 i = 0; i < 4; i++)
                     {

@@ -38,7 +38,7 @@ namespace CIMap2
         if (no < (leftTabNo + displayMax))
         {
           tabs[no].paint(g, pos, (no == curTabNo));
-          pos += 150;
+          pos += Common.TAB_WIDTH;
         }
       }
       g.FillRectangle(Brushes.LightGray, 0, size.Height - 3, size.Width, 3);
@@ -49,7 +49,7 @@ namespace CIMap2
       size = _size;
       // 110 pixels are kept for the tab buttons panel, so a width of 710 gives (710 - 110) / 150 =
       // 4 tabs.
-      displayMax = (size.Width - 110) / 150;
+      displayMax = (size.Width - 110) / Common.TAB_WIDTH;
 
       // タブ表示・切り替えボタンの再配置
       Panel tabButtonPNL = comm.cimapForm.tabButtonsPNL;
@@ -130,14 +130,14 @@ namespace CIMap2
     public void mouseClick(MouseEventArgs e)
     {
       // Clicks to the right of the last visible tab slot are ignored.
-      if ((e.X / 150) < displayMax)
+      if ((e.X / Common.TAB_WIDTH) < displayMax)
       {
-        int no = leftTabNo + (e.X / 150);
+        int no = leftTabNo + (e.X / Common.TAB_WIDTH);
         if (no < (tabs.Count))
         {
           // The last 20 pixels of each tab act as its close button; a click at X = 140 gives 150 -
           // 140 = 10 and closes tab 0.
-          if ((150 * (1 + (e.X / 150)) - e.X) > 20)
+          if ((Common.TAB_WIDTH * (1 + (e.X / Common.TAB_WIDTH)) - e.X) > Common.TAB_CL_W)
           {
             tabs[curTabNo].deactivate();
             tabs[curTabNo = no].activate();
