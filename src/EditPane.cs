@@ -101,11 +101,11 @@ namespace CIMap2
                 {
                     Font myFont = new Font(comm.currentDefault.DefaultFont,
                                            FontStyle.Italic | FontStyle.Bold);
-                    SolidBrush myBrus = new SolidBrush(comm.currentDefault.WarningColor);
+                    SolidBrush myBrush = new SolidBrush(comm.currentDefault.WarningColor);
 
-                    g.DrawString("No Data", myFont, myBrus, comm.pageSize.Width / 2, comm.pageSize.Height / 2);
+                    g.DrawString("No Data", myFont, myBrush, comm.pageSize.Width / 2, comm.pageSize.Height / 2);
                     myFont.Dispose();
-                    myBrus.Dispose();
+                    myBrush.Dispose();
 
                     return;
                 }
@@ -912,11 +912,11 @@ namespace CIMap2
             int imX = (int)(e.X / scaleRatio);
             int imY = (int)(e.Y / scaleRatio);
 
-            int tmp1 = imX - offset.X;
-            int tmp2 = imY - offset.Y;
+            int pageX = imX - offset.X;
+            int pageY = imY - offset.Y;
 
-            mouseDown.X = Common.toGrid(tmp1);
-            mouseDown.Y = Common.toGrid(tmp2);
+            mouseDown.X = Common.toGrid(pageX);
+            mouseDown.Y = Common.toGrid(pageY);
 
             // A right click only prepares the context menu. It runs even during another edit
             // status and never starts a drag.
@@ -938,7 +938,7 @@ namespace CIMap2
 
             // Shift-click toggles membership or starts a rubber band. It is checked before the
             // handle test, so a shifted press never grabs a resize handle.
-            if (checkShiftKey(tmp1, tmp2))
+            if (checkShiftKey(pageX, pageY))
             {
                 return;
             }
@@ -947,7 +947,7 @@ namespace CIMap2
             // Only a press outside its handles falls through to the hit test.
             if (tmpSelected != -1)
             {
-                tmpSelected = selElemAction(tmp1, tmp2, tmpSelected);
+                tmpSelected = selElemAction(pageX, pageY, tmpSelected);
                 if (tmpSelected != -1)
                 {
                     return;
@@ -961,7 +961,7 @@ namespace CIMap2
             {
                 if (!listElem[i].deleted)
                 {
-                    if (listElem[i].isInner(tmp1, tmp2))
+                    if (listElem[i].isInner(pageX, pageY))
                     {
                         if (listElem[i].selected)
                         {
@@ -1001,11 +1001,11 @@ namespace CIMap2
             int imX = (int)(e.X / scaleRatio);
             int imY = (int)(e.Y / scaleRatio);
 
-            int tmp1 = Common.toGrid(imX - offset.X);
-            int tmp2 = Common.toGrid(imY - offset.Y);
+            int pageX = Common.toGrid(imX - offset.X);
+            int pageY = Common.toGrid(imY - offset.Y);
 
-            int deltaX = tmp1 - mouseDown.X;
-            int deltaY = tmp2 - mouseDown.Y;
+            int deltaX = pageX - mouseDown.X;
+            int deltaY = pageY - mouseDown.Y;
 
             switch (editStatus)
             {
@@ -1019,7 +1019,7 @@ namespace CIMap2
                     ((SelectElem)listElem[listElem.Count - 1]).resize(deltaX, deltaY);
                     return true;
                 case EditStatus.DrawingAction:
-                    ((LineElem)listElem[listElem.Count - 1]).drawingNewLineElem(tmp1, tmp2);
+                    ((LineElem)listElem[listElem.Count - 1]).drawingNewLineElem(pageX, pageY);
                     return true;
                 case EditStatus.MovingElems:
                     for (int i = 0; i < listElem.Count; i++)
@@ -1055,16 +1055,16 @@ namespace CIMap2
                         ((BoxElem)target).resize(3, deltaX, deltaY);
                         break;
                     case EditStatus.MovingPT0:
-                        ((LineElem)target).moveEdgePT(0, tmp1, tmp2);
+                        ((LineElem)target).moveEdgePT(0, pageX, pageY);
                         break;
                     case EditStatus.MovingPT1:
-                        ((LineElem)target).moveEdgePT(1, tmp1, tmp2);
+                        ((LineElem)target).moveEdgePT(1, pageX, pageY);
                         break;
                     case EditStatus.MovingPT2:
-                        ((LineElem)target).moveBendPT(2, tmp1, tmp2);
+                        ((LineElem)target).moveBendPT(2, pageX, pageY);
                         break;
                     case EditStatus.MovingPT3:
-                        ((LineElem)target).moveBendPT(3, tmp1, tmp2);
+                        ((LineElem)target).moveBendPT(3, pageX, pageY);
                         break;
                     case EditStatus.MovingLabel:
                         ((LineElem)target).moveLabel(deltaX, deltaY);
@@ -1087,8 +1087,8 @@ namespace CIMap2
             int imX = (int)(e.X / scaleRatio);
             int imY = (int)(e.Y / scaleRatio);
 
-            int tmp1 = Common.toGrid(imX - offset.X);
-            int tmp2 = Common.toGrid(imY - offset.Y);
+            int pageX = Common.toGrid(imX - offset.X);
+            int pageY = Common.toGrid(imY - offset.Y);
             
             mouseMoveAction(e);
             
@@ -1116,7 +1116,7 @@ namespace CIMap2
             // A release at the press point, after grid snapping, records no undo step. Clicks and
             // sub-grid jitter therefore leave the history untouched. A rubber band goes on to
             // RectSelect, which removes it.
-            if (mouseDown.X == tmp1 & mouseDown.Y == tmp2 & editStatus != EditStatus.RectSelect)
+            if (mouseDown.X == pageX & mouseDown.Y == pageY & editStatus != EditStatus.RectSelect)
             {
                 setEditStatus(EditStatus.Select, -1);
                 return;
@@ -1208,22 +1208,22 @@ namespace CIMap2
             List<Element> listElem = ((EntityProp)currentComp.Tag).listElems;
 
             Element target = null;
-            int tmp;
-            for (tmp = listElem.Count - 1; tmp >= 0; tmp--)
+            int i;
+            for (i = listElem.Count - 1; i >= 0; i--)
             {
-                if (!listElem[tmp].deleted)
+                if (!listElem[i].deleted)
                 {
-                    if (listElem[tmp].isInner(x, y))
+                    if (listElem[i].isInner(x, y))
                     {
                         if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                         {
-                            selectElement(false, tmp);
+                            selectElement(false, i);
                         }
                         else
                         {
-                            selectElement(true, tmp);
+                            selectElement(true, i);
                         }
-                        target = listElem[tmp];
+                        target = listElem[i];
                         break;
                     }
                 }
@@ -1505,9 +1505,9 @@ namespace CIMap2
 
             Console.WriteLine("distance=" + offset);
 
-            for (int tmp = 2; tmp < listSel.Count; tmp++)
+            for (int i = 2; i < listSel.Count; i++)
             {
-                BoxElem elem = listSel[tmp];
+                BoxElem elem = listSel[i];
                 elem.moveStart();
                 comm.undoStack.addUndoElem(elem);
                 if (_alignType == AlignType.InterHorizon)

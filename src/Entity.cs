@@ -253,7 +253,7 @@ namespace CIMap2
 
     public void readXml(XmlTextReader xtr)
     {
-      string treeName = null;
+      string nodeName = null;
       List<Element> listElems = ((EntityProp)Tag).listElems;
       listElems.Clear();
       List<string> assignedElems = ((EntityProp)Tag).assignedElems;
@@ -265,8 +265,8 @@ namespace CIMap2
         switch (xtr.NodeType)
         {
           case XmlNodeType.Element:
-            treeName = xtr.Name;
-            if (treeName == "Element")
+            nodeName = xtr.Name;
+            if (nodeName == "Element")
             {
               xtr.MoveToNextAttribute();
               if (xtr.Name == "type")
@@ -282,7 +282,7 @@ namespace CIMap2
                 listElems.Add(element);
               }
             }
-            else if (treeName == "Entity")
+            else if (nodeName == "Entity")
             {
               xtr.MoveToNextAttribute();
               if (xtr.Name == "type")
@@ -296,7 +296,7 @@ namespace CIMap2
             break;
 
           case XmlNodeType.Text:
-            switch (treeName)
+            switch (nodeName)
             {
               case "ID":
                 Name = xtr.Value;
@@ -363,10 +363,10 @@ namespace CIMap2
 
       for (int no = 0; no < Nodes.Count; no++)
       {
-        int no2 = ((Entity)Nodes[no]).stackPrintPages(_stack, _entity);
+        int pageNo = ((Entity)Nodes[no]).stackPrintPages(_stack, _entity);
 
-        if (no2 != -1)
-          resultNo = no2;
+        if (pageNo != -1)
+          resultNo = pageNo;
       }
       return resultNo;
     }

@@ -256,9 +256,9 @@ namespace CIMap2
                     // not removed, so the list keeps its length and indices.
                     if (elems[i] != null)
                     {
-                        string char1 = comm.transElemInfo(elems[i]);
-                        if (char1 != null)
-                            assignedElemsLBX.Items.Add(char1);
+                        string transInfo = comm.transElemInfo(elems[i]);
+                        if (transInfo != null)
+                            assignedElemsLBX.Items.Add(transInfo);
                         else
                             elems[i] = null;
                     }

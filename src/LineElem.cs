@@ -70,19 +70,19 @@ namespace CIMap2
 			} else {
 				lineColor = new SolidBrush(curColors[(int)ElemColor.Line]);
 			}
-			SolidBrush letterColor;
+			SolidBrush fillColor;
 			if (curColors[(int)ElemColor.Fill] == Color.Empty)
 			{
-				letterColor = new SolidBrush(comm.currentDefault.DefaultBackColor);
+				fillColor = new SolidBrush(comm.currentDefault.DefaultBackColor);
 			} else {
-				letterColor = new SolidBrush(curColors[(int)ElemColor.Fill]);
+				fillColor = new SolidBrush(curColors[(int)ElemColor.Fill]);
 			}
-			SolidBrush backColor;
+			SolidBrush textColor;
 			if (curColors[(int)ElemColor.Text] == Color.Empty)
 			{
-				backColor = defaultColor;
+				textColor = defaultColor;
 			} else {
-				backColor = new SolidBrush(curColors[(int)ElemColor.Text]);
+				textColor = new SolidBrush(curColors[(int)ElemColor.Text]);
 			}
 			//フォント設定
 			Font currentFont;
@@ -98,11 +98,11 @@ namespace CIMap2
 			Pen pen1 = createPen();
 			Pen pen2 = createPen();
 			pen2.CustomEndCap = new AdjustableArrowCap(4, 5, true);
-			// An Action line first fills its three hit areas with the letter colour, then draws
+			// An Action line first fills its three hit areas with the fill colour, then draws
 			// the elbow with an arrow cap only on the last segment.
 			if ( elemType == ElemType.Action)
 			{
-				g.FillRectangles(letterColor, getLineArea() );
+				g.FillRectangles(fillColor, getLineArea() );
 				g.DrawLine(pen1, pt[0], pt[2]);
 				g.DrawLine(pen1, pt[2], pt[3]);
 				g.DrawLine(pen2, pt[3], pt[1]);
@@ -152,7 +152,7 @@ namespace CIMap2
 			// placed at X=80, Y=43.
 			labelRect.X = labelPt.X + pt[2].X - labelRect.Width / 2;
 			labelRect.Y = labelPt.Y + pt[2].Y - labelRect.Height;
-			g.DrawString(Text, currentFont, backColor, labelRect.X, labelRect.Y);
+			g.DrawString(Text, currentFont, textColor, labelRect.X, labelRect.Y);
 			//線始終点が妥当だったら表示しない
 			if (edgeElem[0] == null)
 			{
@@ -741,34 +741,34 @@ namespace CIMap2
 		/// </summary>
 		public void moveEdgePT(int movePT, int newX,int newY)
 		{
-			int notMovePT1, skipPT, revPT;
+			int notMovePT, skipPT, revPT;
 			if (movePT == 0)
 			{
-				notMovePT1 = 2;
+				notMovePT = 2;
 				skipPT = 3;
 				revPT = 1;
 			}else{
-				notMovePT1 = 3;
+				notMovePT = 3;
 				skipPT = 2;
 				revPT = 0;
 			}
-			if ( prevPt[movePT].X != prevPt[notMovePT1].X)
+			if ( prevPt[movePT].X != prevPt[notMovePT].X)
 			{
 				pt[movePT].X = newX;
 				pt[movePT].Y = newY;
-				pt[notMovePT1].Y = pt[movePT].Y;
+				pt[notMovePT].Y = pt[movePT].Y;
 				if ( prevPt[skipPT].X == prevPt[revPT].X)
 				{
-					pt[skipPT].Y = pt[notMovePT1].Y;
+					pt[skipPT].Y = pt[notMovePT].Y;
 					return;
 				}
 			}else{
 				pt[movePT].X = newX;
 				pt[movePT].Y = newY;
-				pt[notMovePT1].X = pt[movePT].X;
+				pt[notMovePT].X = pt[movePT].X;
 				if ( prevPt[skipPT].Y == prevPt[revPT].Y)
 				{
-					pt[skipPT].X = pt[notMovePT1].X;
+					pt[skipPT].X = pt[notMovePT].X;
 				}
 			}
 		}

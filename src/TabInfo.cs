@@ -566,15 +566,15 @@ namespace CIMap2
                                 xtr.MoveToNextAttribute();                              // ノードタイプ(システム属性エンティティ等)を得る。
                                 if (xtr.Name == "type")
                                 {                                  // ノードタイプ属性が存在する場合
-                                    EntityType i = comm.string2EntityType(xtr.Value); // 要素タイプを保存する。
-                                    entityRoot = new Entity(comm, i, 0); // 読み込んだ内容を保持するためのエンティティルートを作成する。
+                                    EntityType entityType = comm.string2EntityType(xtr.Value); // 要素タイプを保存する。
+                                    entityRoot = new Entity(comm, entityType, 0); // 読み込んだ内容を保持するためのエンティティルートを作成する。
                                     entityRoot.readXml(xtr);          // ファイルの内容から、エンティティルートを読み込んだ内容で更新する。
-                                    if (i != EntityType.Component)
+                                    if (entityType != EntityType.Component)
                                     {                         // エンティティの種類がコンポーネント以外ならば、読み込んだ内容で、実体のエンティティルートを更新する。
                                         // A loaded root replaces the default one at the same
                                         // index, so the type order is kept.
-                                        entityRootTV.Nodes.RemoveAt((int)i);
-                                        entityRootTV.Nodes.Insert((int)i, entityRoot);
+                                        entityRootTV.Nodes.RemoveAt((int)entityType);
+                                        entityRootTV.Nodes.Insert((int)entityType, entityRoot);
                                     }
                                     else
                                     {
