@@ -327,8 +327,7 @@ namespace CIMap2
 		/// </summary>
 		public string createElemInfo (Entity _currentEntity, Element _elem)
 		{
-			string elemInfo = _currentEntity.Name + "." + _elem.Name;
-			return elemInfo;
+			return _currentEntity.Name + "." + _elem.Name;
 		}
 
 		/// <summary>
@@ -385,8 +384,7 @@ namespace CIMap2
 		{
 			// Integer division already truncates toward zero, so 25 gives 20 and -25 gives -20,
 			// not -30.
-			int value = (int)(float)(_value / GRID) * GRID;
-			return value;
+			return _value / GRID * GRID;
 		}
 
 		/// <summary>
@@ -655,8 +653,7 @@ namespace CIMap2
 		public static Image ByteArrayToImage (Byte[] b)
 		{
 			ImageConverter imgconv = new ImageConverter ();
-			Image img = (Image)imgconv.ConvertFrom (b);
-			return img;
+			return (Image)imgconv.ConvertFrom (b);
 		}
 
 		/// <summary>
@@ -665,8 +662,7 @@ namespace CIMap2
 		public static byte[] ImageToByteArray (Image img)
 		{
 			ImageConverter imgconv = new ImageConverter ();
-			byte[] b = (byte[])imgconv.ConvertTo (img, typeof(byte[]));
-			return b;
+			return (byte[])imgconv.ConvertTo (img, typeof(byte[]));
 		}
 
 		/// <summary>

@@ -839,7 +839,7 @@ namespace CIMap2
                 comm.undoStack.setUndoPoint(Operation.MoveOrder);
 
                 // selElemNo follows the element to its new index at the end.
-                Element elem = (Element)listElem[selElemNo];
+                Element elem = listElem[selElemNo];
                 comm.undoStack.addUndoElem(elem);
                 elem.prevElem.index = selElemNo;
 
@@ -861,7 +861,7 @@ namespace CIMap2
 
                 comm.undoStack.setUndoPoint(Operation.MoveOrder);
 
-                Element elem = (Element)listElem[selElemNo];
+                Element elem = listElem[selElemNo];
                 comm.undoStack.addUndoElem(elem);
                 elem.prevElem.index = selElemNo;
 

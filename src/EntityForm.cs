@@ -448,8 +448,8 @@ namespace CIMap2
                     // This scales the image to fit inside the box and keeps its aspect ratio. For
                     // example, a 200x100 picture box and a 400x400 image give ratios of 0.5 and
                     // 0.25, so the image is drawn at 0.25.
-                    float xRatio = (float)imagePBX.Width / (float)im.Width;
-                    float yRatio = (float)imagePBX.Height / (float)im.Height;
+                    float xRatio = (float)imagePBX.Width / im.Width;
+                    float yRatio = (float)imagePBX.Height / im.Height;
                     float ratio = Math.Min(xRatio, yRatio);
                     g.ScaleTransform(ratio, ratio);
                     g.DrawImage(im, new Point(0, 0)); // 0,0 で問題なし：ScaleTransform

@@ -305,8 +305,7 @@ namespace CIMap2
 			int ay = y2 - y1;
 			// The cross product divided by the segment length gives the distance. The
 			// multiplications are in int, so coordinates in the tens of thousands can overflow.
-			int distance = (int)( Math.Abs( (double)(ax * (y - y1) - ay * (x - x1))/Math.Sqrt(Math.Pow(ax, 2) + Math.Pow(ay, 2)) ) );
-			return distance;
+			return (int)( Math.Abs( (ax * (y - y1) - ay * (x - x1))/Math.Sqrt(Math.Pow(ax, 2) + Math.Pow(ay, 2)) ) );
 		}
 
 		public override void moveStart()

@@ -111,7 +111,7 @@ namespace CIMap2
             }
             // These widths and dash styles match Element.createPen, so the preview looks like the
             // drawn elements.
-            switch ((ElemPen)tempDefault.LineElemPenInit)
+            switch (tempDefault.LineElemPenInit)
             {
                 case ElemPen.Normal:
                     p1.Width = 1;

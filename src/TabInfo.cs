@@ -342,7 +342,7 @@ namespace CIMap2
                 {                       // 上書きモードで、ファイルストリームを開く。
                     for (Int32 i = 0; i <= 3; i++)
                     {                              // 各要素分類別に繰り返す。
-                        if ((Entity)entityRootTV.Nodes[i] != null)
+                        if (entityRootTV.Nodes[i] != null)
                         {               // 要素の分類別のnodeが存在すれば
                             sw.WriteLine("[" + comm.entityType2String((EntityType)i) + "]");
                             ((Entity)entityRootTV.Nodes[i]).writeList(sw, "");      // リストを出力する。
@@ -488,7 +488,7 @@ namespace CIMap2
                     {
                         // Indexing Nodes[i] throws when fewer than 4 roots exist, rather than
                         // giving null. The null test alone does not guard that.
-                        if ((Entity)entityRootTV.Nodes[i] != null)
+                        if (entityRootTV.Nodes[i] != null)
                         {
                             ((Entity)entityRootTV.Nodes[i]).writeXml(xtw);
                         }
