@@ -265,10 +265,9 @@ namespace CIMap2
             if (_elem == null)
             {                                       // 選択された要素がnullの場合は、プロパティ下段パネルを初期化する。
                 f.typeCBX.Items.Clear();
-                // The neutral multi-selection list holds types 0 to 14. Index Undefined selects
-                // the blank choice, and the choice assumes ElemType.Undefined falls inside that
-                // range.
-                for (int i = 0; i < 15; i++)
+                // The neutral multi-selection list holds every type up to Undefined, and index
+                // Undefined selects the blank choice.
+                for (int i = 0; i <= (int)ElemType.Undefined; i++)
                 {
                     f.typeCBX.Items.Add(comm.elemType2String((ElemType)i));
                 }
@@ -284,9 +283,8 @@ namespace CIMap2
             }
             
             f.typeCBX.Items.Clear();                // 図表要素タイプ・コンボボックスの値をセット
-            // Box elements offer types 0 to 7 and non-box elements types 8 to 13, so the selected
-            // index is offset by 8 for the second group. Changing ElemType numbering breaks both
-            // mappings.
+            // Box elements offer types up to Triangle and non-box elements types Action to
+            // BezierLink, so the selected index is offset by Action for the second group.
             if (_elem is BoxElem)
             {                                       // 図表要素の場合は、図表要素タイプ・コンボボックスの項目を図表要素に固有な項目まで
                 f.multiCKB.Enabled = true;          // 図表要素に固有ボタンを使用可にする。
@@ -301,7 +299,7 @@ namespace CIMap2
                     f.directionCBX.Visible = false;
                     f.directionCBX.SelectedIndex = (int)ElemSide.Undefined;
                 }
-                for (int i = 0; i <= 7; i++)
+                for (int i = 0; i <= (int)ElemType.Triangle; i++)
                 {                              // 図表要素タイプ・コンボボックスに項目をセットする
                     f.typeCBX.Items.Add(comm.elemType2String((ElemType)i));
                 }
@@ -315,11 +313,11 @@ namespace CIMap2
                 f.multiCKB.Enabled = false;
                 f.dupMarkCKB.Enabled = false;
                 f.directionCBX.Visible = false;
-                for (int i = 8; i <= 13; i++)
+                for (int i = (int)ElemType.Action; i <= (int)ElemType.BezierLink; i++)
                 {
                     f.typeCBX.Items.Add(comm.elemType2String((ElemType)i));             // 図表要素タイプ・コンボボックスに項目をセットする
                 }
-                f.typeCBX.SelectedIndex = (int)_elem.elemType - 8;             // 図表要素タイプ・コンボボックスに要素の種類を設定する。
+                f.typeCBX.SelectedIndex = _elem.elemType - ElemType.Action;             // 図表要素タイプ・コンボボックスに要素の種類を設定する。
             }
             f.penStyleCBX.SelectedIndex = (int)_elem.penStyle;
 

@@ -340,7 +340,7 @@ namespace CIMap2
                 // overwrites an existing file.
                 using (StreamWriter sw = new StreamWriter(sfd.FileName, false, System.Text.Encoding.GetEncoding("shift_jis")))
                 {                       // 上書きモードで、ファイルストリームを開く。
-                    for (Int32 i = 0; i <= 3; i++)
+                    for (Int32 i = 0; i <= (int)EntityType.Image; i++)
                     {                              // 各要素分類別に繰り返す。
                         if (entityRootTV.Nodes[i] != null)
                         {               // 要素の分類別のnodeが存在すれば
@@ -458,7 +458,7 @@ namespace CIMap2
 
             entityRootTV.Nodes.Clear();                       // デフォルトのエンティティを新規作成する。
             // Roots are created in EntityType order 0 to 3, so Nodes[i] matches type i.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i <= (int)EntityType.Image; i++)
             {
                 entityRootTV.Nodes.Add(new Entity(comm, (EntityType)i, i));
                 entityRootTV.Nodes[i].Text = comm.entityType2String((EntityType)i);   // ルートの名称を、ノード用に文字列に変換した名称に変更する。
@@ -484,7 +484,7 @@ namespace CIMap2
                     // The format version is written first, after the root element.
                     xtw.WriteElementString("Version", Common.DATA_FORMAT);
                     defaultSetting.saveToXML(xtw);
-                    for (Int32 i = 0; i < 4; i++)
+                    for (Int32 i = 0; i <= (int)EntityType.Image; i++)
                     {
                         // Indexing Nodes[i] throws when fewer than 4 roots exist, rather than
                         // giving null. The null test alone does not guard that.
