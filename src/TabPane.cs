@@ -138,10 +138,7 @@ namespace CIMap2
           // The last 20 pixels of each tab act as its close button; a click at X = 140 gives 150 -
           // 140 = 10 and closes tab 0.
           if ((Common.TAB_WIDTH * (1 + (e.X / Common.TAB_WIDTH)) - e.X) > Common.TAB_CL_W)
-          {
-            tabs[curTabNo].deactivate();
-            tabs[curTabNo = no].activate();
-          }
+            activate(no);
           else
             close(no);
         }
